@@ -1,0 +1,4 @@
+// Injected into the commands but used by none of them, so empty here.
+public interface IRecoveryGameState {}
+
+public class RecoveryGameState : IRecoveryGameState {}

@@ -3,8 +3,7 @@ using strange.extensions.dispatcher.eventdispatcher.api;
 using strange.extensions.context.api;
 
 /// <summary>
-/// Flips autoplay on and off; the event data is ignored, so the on or off flag sent with
-/// CHANGE_AUTO_SWITCH has no effect here.
+/// Switches autoplay on or off, as the flag sent with CHANGE_AUTO_SWITCH says.
 /// </summary>
 public class ChangeAutoPlayCommand : EventCommand {
 	[Inject(ContextKeys.CONTEXT_DISPATCHER)]
@@ -23,7 +22,7 @@ public class ChangeAutoPlayCommand : EventCommand {
 
 	public override void Execute (){
 
-		if(state.autoPlayState == GamesEvent.AutoPlayStates.AUTO_PLAY_ON) {
+		if(!(bool)evt.data) {
 			state.autoPlayState = GamesEvent.AutoPlayStates.AUTO_PLAY_OFF;
 		}else {
 			state.autoPlayState = GamesEvent.AutoPlayStates.AUTO_PLAY_ON;

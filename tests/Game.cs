@@ -13,20 +13,19 @@ using Xunit;
 class Game {
 	public readonly GameContext context = new GameObject().AddComponent<GameBootstrap>().context;
 	public readonly List<object> events = new List<object>();
+	public IGameState state => context.GetInstance<IGameState>();
+	public IGameData data => context.GetInstance<IGameData>();
+	public IMathRNG rng => context.GetInstance<IMathRNG>();
 
 	public Game() {
-		Get<IGameObj>().baseAllObjinitDone = true;
-		Get<IGameObj>().freeAllObjinitDone = true;
+		context.GetInstance<IGameObj>().baseAllObjinitDone = true;
+		context.GetInstance<IGameObj>().freeAllObjinitDone = true;
 		foreach (Type type in new[] { typeof(GamesEvent.GameEvents), typeof(GamesEvent.MenuEvents),
 			typeof(ButtonEvent.ButtonEvents), typeof(ReelEvent.ReelEvents) }) {
 			foreach (object name in Enum.GetValues(type)) {
 				context.AddListener(name, evt => events.Add(evt.type));
 			}
 		}
-	}
-
-	public T Get<T>() {
-		return context.GetInstance<T>();
 	}
 
 	public void Press(IOButtonEvent.InputButtonEvents button,

@@ -37,15 +37,14 @@ while ((line = Console.ReadLine()) != null) {
 			state.currentScene = Enum.Parse<GamesEvent.GameScenes>(value);
 		} else if (words[0] == "wait") {
 			Time.Pass(float.Parse(value));
+		} else if (eventType == null) {
+			Console.WriteLine($"unknown: {line}");
 		} else if (eventType == typeof(IOButtonEvent.InputButtonEvents)) {
 			context.Dispatch(Enum.Parse(eventType, words[0]), value == "released" ?
 				IOButtonEvent.ButtonStatus.RELEASED : IOButtonEvent.ButtonStatus.PRESSED);
-		} else if (eventType != null && value == null) {
-			context.Dispatch(Enum.Parse(eventType, words[0]));
-		} else if (eventType != null) {
-			context.Dispatch(Enum.Parse(eventType, words[0]), bool.TryParse(value, out bool flag) ? flag : byte.Parse(value));
 		} else {
-			Console.WriteLine($"unknown: {line}");
+			context.Dispatch(Enum.Parse(eventType, words[0]), value == null ? null :
+				bool.TryParse(value, out bool flag) ? flag : byte.Parse(value));
 		}
 	} catch (Exception e) when (e is FormatException || e is ArgumentException || e is OverflowException) {
 		Console.WriteLine($"bad value: {line}");

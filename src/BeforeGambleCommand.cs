@@ -46,8 +46,8 @@ public class BeforeGambleCommand : EventCommand {
 		
 		rng.sumGambleAmount = rng.sumWinAmount;
 		// Converts the cent limit into credits at the current denomination, e.g. a limit of 500 at
-		// denom 0.25 gives 2000; Convert.ToUInt64 rounds half to even rather than truncating.
-		game.gambleWinLimit = Convert.ToUInt64(functionSet.MaxDoubleUpCentLimit/ Math.Round(game.denom,3));
+		// denom 0.25 gives 2000; rounded to 4 places and floored as when the denomination changes.
+		game.gambleWinLimit = Convert.ToUInt64(Math.Floor(Math.Round(functionSet.MaxDoubleUpCentLimit/ Math.Round(game.denom,3),4)));
 		game.gambleTimesLimit = game.gambleMaxTimesLimit;
 
 		// Same backup as before free games; the byte counter again limits this to fewer than 256

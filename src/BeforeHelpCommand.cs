@@ -23,7 +23,7 @@ public class BeforeHelpCommand : EventCommand {
 	/// denomination and the platform's times limit.
 	/// </summary>
 	public override void Execute (){
-		game.gambleWinLimit = Convert.ToUInt64(functionSet.MaxDoubleUpCentLimit / Math.Round(game.denom,3));
+		game.gambleWinLimit = Convert.ToUInt64(Math.Floor(Math.Round(functionSet.MaxDoubleUpCentLimit / Math.Round(game.denom,3),4)));
 		game.gambleMaxTimesLimit = (byte)plat.GetDoubleUpTimesLimit(false);
 	}
 }

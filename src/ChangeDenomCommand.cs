@@ -36,9 +36,9 @@ public class ChangeDenomCommand : EventCommand {
 		// 0.03 gives 333.3333, so 333 credits; the rounding keeps float error such as 99.99999
 		// from dropping a whole credit.
 		game.credit = Convert.ToInt64(Math.Floor(Math.Round(game.cash/Math.Round(game.denom,3),4)));
-		// Unlike the other limit calculations, this one rounds to 4 places before the conversion
-		// to whole credits.
-		game.gambleWinLimit = Convert.ToUInt64(Math.Round(functionSet.MaxDoubleUpCentLimit/Math.Round(game.denom,3),4));
+		// The double-up limit in credits is the cent limit divided by denom, rounded and floored
+		// the same way, so it never exceeds the cent limit.
+		game.gambleWinLimit = Convert.ToUInt64(Math.Floor(Math.Round(functionSet.MaxDoubleUpCentLimit/Math.Round(game.denom,3),4)));
 		dispatcher.Dispatch(GamesEvent.GameEvents.CHANGE_DENOM);
 		dispatcher.Dispatch(GamesEvent.GameEvents.CHANGE_CREDIT);
 	}

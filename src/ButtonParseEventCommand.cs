@@ -98,7 +98,10 @@ public class ButtonParseEventCommand : EventCommand {
 				dispatcher.Dispatch(GamesEvent.GameEvents.CANCEL_SHOW_WIN);
 			}else if (state.currentState == GamesEvent.GameStates.SHOW_WIN_DONE) {
 				dispatcher.Dispatch(GamesEvent.GameEvents.CHECK_TAKE_WIN);
-				dispatcher.Dispatch(ButtonEvent.ButtonEvents.CHANG_BET_CUT);
+				if(state.currentScene == GamesEvent.GameScenes.BASE_GAME && 
+					state.autoPlayState == GamesEvent.AutoPlayStates.AUTO_PLAY_OFF) {
+					dispatcher.Dispatch(ButtonEvent.ButtonEvents.CHANG_BET_CUT);
+				}
 			}
 		}else if(evt.type.Equals(IOButtonEvent.InputButtonEvents.StopSecondReel)) {
 			if(state.currentState == GamesEvent.GameStates.IDLE_ROUND && 
@@ -110,7 +113,10 @@ public class ButtonParseEventCommand : EventCommand {
 				dispatcher.Dispatch(GamesEvent.GameEvents.CANCEL_SHOW_WIN);
 			}else if (state.currentState == GamesEvent.GameStates.SHOW_WIN_DONE) {
 				dispatcher.Dispatch(GamesEvent.GameEvents.CHECK_TAKE_WIN);
-				dispatcher.Dispatch(ButtonEvent.ButtonEvents.CHANG_BET);
+				if(state.currentScene == GamesEvent.GameScenes.BASE_GAME && 
+					state.autoPlayState == GamesEvent.AutoPlayStates.AUTO_PLAY_OFF) {
+					dispatcher.Dispatch(ButtonEvent.ButtonEvents.CHANG_BET);
+				}
 			}
 		}else if(evt.type.Equals(IOButtonEvent.InputButtonEvents.Denom)) {
 			if(state.currentState == GamesEvent.GameStates.IDLE_ROUND && 

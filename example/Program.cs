@@ -1,7 +1,7 @@
 // Plays Unity's part for the game's scripts: makes the root object with GameBootstrap, marks the
 // scenes' objects ready, and reads lines from standard input: a cabinet button (`Spin`, or
 // `Spin released`), an event with an optional byte or bool (`CHANG_DENOM 2`), `state NAME` or
-// `scene NAME` as the rest of the game would set them, or `wait SECONDS` of game time. It prints
+// `scene NAME` as the rest of the game would set them, or `wait SECONDS` of real time. It prints
 // each event dispatched, and after each line the values that the commands change.
 using System;
 using UnityEngine;

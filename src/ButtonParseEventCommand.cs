@@ -274,9 +274,8 @@ public class ButtonParseEventCommand : EventCommand {
 	/// </summary>
 	IEnumerator delayMathod() {
 		state.AttendantKeyOutState = GamesEvent.AttendantKeyOutState.PRESSED; 
-		// The wait is multiplied by timeScale and WaitForSeconds is scaled time, so at timeScale 0
-		// the wait finishes at once.
-		yield return new WaitForSeconds(2.0f*Time.timeScale);
+		// The hold is timed in real time, so a paused or sped-up game (timeScale) does not change it.
+		yield return new WaitForSecondsRealtime(2.0f);
 		if(GetHashCode() == ioBtns.AttendantKeyOutEventHash && 
 			state.AttendantKeyOutState == GamesEvent.AttendantKeyOutState.PRESSED ) {
  			dispatcher.Dispatch(GamesEvent.GameEvents.WASH_PLAYER_CREDIT);

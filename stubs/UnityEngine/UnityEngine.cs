@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, which is not rebuilt here: only the members that the game's
-// scripts call, and Time.Pass, which lets game time pass as the engine's frame loop would.
+// scripts call, and Time.Pass, which lets real time pass as the engine's frame loop would.
 using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
@@ -42,31 +42,31 @@ namespace UnityEngine {
 
 		internal static void Resume(IEnumerator routine) {
 			if (routine.MoveNext()) {
-				WaitForSeconds wait = routine.Current as WaitForSeconds;
-				waiting.Add((Time.time + (wait == null ? 0 : wait.seconds), routine));
+				WaitForSecondsRealtime wait = routine.Current as WaitForSecondsRealtime;
+				waiting.Add((Time.realtimeSinceStartup + (wait == null ? 0 : wait.seconds), routine));
 			}
 		}
 	}
 
-	public class WaitForSeconds {
+	public class WaitForSecondsRealtime {
 		internal readonly float seconds;
 
-		public WaitForSeconds(float seconds) {
+		public WaitForSecondsRealtime(float seconds) {
 			this.seconds = seconds;
 		}
 	}
 
 	public static class Time {
 		public static float timeScale = 1.0f;
-		public static float time;
+		public static float realtimeSinceStartup;
 
 		/// <summary>
-		/// Lets the given seconds of game time pass, and resumes each coroutine whose wait is over.
+		/// Lets the given seconds of real time pass, and resumes each coroutine whose wait is over.
 		/// </summary>
 		public static void Pass(float seconds) {
-			time += seconds;
+			realtimeSinceStartup += seconds;
 			foreach ((float at, IEnumerator routine) wait in MonoBehaviour.waiting.ToArray()) {
-				if (wait.at <= time) {
+				if (wait.at <= realtimeSinceStartup) {
 					MonoBehaviour.waiting.Remove(wait);
 					MonoBehaviour.Resume(wait.routine);
 				}

@@ -236,7 +236,7 @@ public class ButtonParseEventCommand : EventCommand {
 				}else {
 					ioBtns.AttendantKeyOutEventHash = GetHashCode();
 					MonoBehaviour mb = contextView.GetComponent<GameBootstrap>(); 
-					mb.StartCoroutine(delayMathod());
+					mb.StartCoroutine(attendantKeyOutHold());
 				} 
 			}
 		}else if(evt.type.Equals(IOButtonEvent.InputButtonEvents.SettingMenu)) {
@@ -272,7 +272,7 @@ public class ButtonParseEventCommand : EventCommand {
 	/// Credits are washed only if the key is still held after 2 seconds and no newer press has
 	/// taken over in the meantime.
 	/// </summary>
-	IEnumerator delayMathod() {
+	IEnumerator attendantKeyOutHold() {
 		state.AttendantKeyOutState = GamesEvent.AttendantKeyOutState.PRESSED; 
 		// The hold is timed in real time, so a paused or sped-up game (timeScale) does not change it.
 		yield return new WaitForSecondsRealtime(2.0f);

@@ -235,8 +235,7 @@ public class ButtonParseEventCommand : EventCommand {
 					state.AttendantKeyOutState = GamesEvent.AttendantKeyOutState.RELEASED;
 				}else {
 					ioBtns.AttendantKeyOutEventHash = GetHashCode();
-					MonoBehaviour mb = contextView.GetComponent<GameBootstrap>(); 
-					mb.StartCoroutine(attendantKeyOutHold());
+					contextView.GetComponent<GameBootstrap>().StartCoroutine(attendantKeyOutHold());
 				} 
 			}
 		}else if(evt.type.Equals(IOButtonEvent.InputButtonEvents.SettingMenu)) {

@@ -32,18 +32,18 @@ public class ChangeBetCommand : EventCommand {
 				game.betIndex--;		
 				// betIndex is a byte, so stepping below 0 wraps to 255; that wrap is treated as
 				// going past the low end, and the index goes to the last entry.
-				if(game.betIndex < 0 || game.betIndex == 255) {
+				if(game.betIndex < 0 || game.betIndex == byte.MaxValue) {
 					game.betIndex = (byte)(game.betList.Length-1); 
 				}			
 			}else {
 				game.betIndex++;				
 				if(game.betIndex >= game.betList.Length) {
-					game.betIndex = (byte)0; 
+					game.betIndex = 0; 
 				}				
 			}
 			// The total bet is the per-line bet times the line count, e.g. 5 per line on 25 lines
 			// gives 125.
-			game.bet = (UInt32)(game.betList[game.betIndex] * game.line);
+			game.bet = game.betList[game.betIndex] * game.line;
 			dispatcher.Dispatch(GamesEvent.GameEvents.CHANGE_BET);
 		}else if(state.currentState == GamesEvent.GameStates.SHOW_WIN_DONE) {
 			dispatcher.Dispatch(GamesEvent.GameEvents.CHECK_TAKE_WIN);
